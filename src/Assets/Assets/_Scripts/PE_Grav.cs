@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum PE_Grav {none, constant, planetary};
