@@ -1,3 +1,0 @@
-using UnityEngine;
-
-public enum PE_Grav {none, constant, planetary};
