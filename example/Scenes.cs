@@ -67,7 +67,7 @@ public static class Scenes
         Block("Wall", "Background", -5, 50, 10, 100);
         Add<CoinManager>(Block("Coin", "Item", 30, 30, 4, 4), PE_Grav.constant);
         Add<GemManager>(Block("Gem", "Item", 45, 3, 6, 6), PE_Grav.constant);
-        Block("Vine", "Climb", 70, 30, 4, 60);
+        Block("Vine", "Climb", 70, 45, 4, 60);
         Add<StoneStrike>(Block("Stone", "Strike", 100, 4, 8, 8), PE_Grav.none);
         Add<StoneStrike>(Block("Upper Stone", "Strike", 100, 12, 8, 8), PE_Grav.none);
         GameObject drop = Block("Chest Gem", "Item", 0, 0, 6, 6);
@@ -86,21 +86,21 @@ public static class Scenes
         // Camera level 2: x from 300 to 510.
         Block("Floor 2", "Background", 360, -5, 120, 10);
         Block("Wall 2", "Background", 300, 50, 10, 100);
-        Block("Spikes", "HarmfulStationary", 330, 2, 6, 4);
+        Block("Spikes", "HarmfulStationary", 340, 6, 6, 12);
         Block("Ledge 2", "Background", 360, 16, 20, 4);
         Add<controllerManager>(Block("Controller", "Item", 360, 22, 4, 4), PE_Grav.constant);
         Block("UndergroundWall", "Background", 385, 50, 6, 100);
-        paltKeyManager platformKey = Add<paltKeyManager>(Block("Platform Key", "Item", 405, 4, 4, 4), PE_Grav.constant);
+        paltKeyManager platformKey = Add<paltKeyManager>(Block("Platform Key", "Item", 405, 2, 4, 4), PE_Grav.none);
         platformKey.platA = "Platform A";
         platformKey.platB = "Platform B";
         Hide(Block("Platform A", "BackPlatform", 425, -2, 10, 4));
         Hide(Block("Platform B", "BackPlatform", 435, -2, 10, 4));
-        Block("Death Zone", "Untagged", 450, -30, 60, 20).AddComponent<DeathZone>();
+        Block("Death Zone", "Untagged", 455, -30, 70, 20).AddComponent<DeathZone>();
         Block("Floor 3", "Background", 450, -5, 20, 10);
-        PlatformMove platform = Add<PlatformMove>(Block("Moving Platform", "BackPlatform", 470, -2, 12, 4), PE_Grav.none);
-        platform.left = new Vector3(467, -2, 0);
-        platform.right = new Vector3(473, -2, 0);
-        Block("Floor 4", "Background", 495, -5, 30, 10);
+        PlatformMove platform = Add<PlatformMove>(Block("Moving Platform", "BackPlatform", 468, -2, 12, 4), PE_Grav.none);
+        platform.left = new Vector3(468, -2, 0);
+        platform.right = new Vector3(482, -2, 0);
+        Block("Floor 4", "Background", 500, -5, 20, 10);
         Add<finalItem>(Block("Final Item", "Item", 500, 3, 6, 6), PE_Grav.constant);
 
         // Last: PH_Obj.FixedUpdate must place each object before PH_Engine.FixedUpdate reads it.

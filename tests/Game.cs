@@ -19,8 +19,52 @@ static class Game
         for (int i = 0; i < frames; i++) Host.Frame(keys);
     }
 
+    // Runs the frames and gives the highest that the object reached.
+    public static float Peak(string name, int frames, params string[] keys)
+    {
+        float peak = Position(name).y;
+        for (int i = 0; i < frames; i++)
+        {
+            Host.Frame(keys);
+            peak = System.Math.Max(peak, Position(name).y);
+        }
+        return peak;
+    }
+
+    // Runs frames until the condition holds, 300 at most.
+    public static void RunUntil(System.Func<bool> done, params string[] keys)
+    {
+        for (int i = 0; i < 300 && !done(); i++) Host.Frame(keys);
+    }
+
+    // What the scripts print() while the action runs.
+    public static string Printed(System.Action action)
+    {
+        System.IO.TextWriter console = System.Console.Out;
+        System.IO.StringWriter printed = new System.IO.StringWriter();
+        System.Console.SetOut(printed);
+        try { action(); } finally { System.Console.SetOut(console); }
+        return printed.ToString();
+    }
+
     public static GameObject Find(string name) { return GameObject.Find(name); }
     public static Player Scrooge { get { return Find("Scrooge").GetComponent<Player>(); } }
     public static Vector3 Position(string name) { return Find(name).transform.position; }
     public static string Text(string name) { return Find(name).GetComponent<Text>().text; }
+    public static T Get<T>(string name) { return Find(name).GetComponent<T>(); }
+
+    // Sets an object down at (x, y), as LevelMover does with Scrooge.
+    public static void Put(string name, float x, float y)
+    {
+        PH_Obj phys = Get<PH_Obj>(name);
+        phys.pos0 = phys.pos1 = Find(name).transform.position = new Vector3(x, y, 0);
+        phys.vel = Vector3.zero;
+    }
+
+    // The level, its first frames run: Scrooge standing at the start, his first invincibility frames over.
+    public static void Level()
+    {
+        Load("_Scene_1");
+        Run(30);
+    }
 }
