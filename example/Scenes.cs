@@ -93,13 +93,13 @@ public static class Scenes
         paltKeyManager platformKey = Add<paltKeyManager>(Block("Platform Key", "Item", 405, 2, 4, 4), PE_Grav.none);
         platformKey.platA = "Platform A";
         platformKey.platB = "Platform B";
-        Hide(Block("Platform A", "BackPlatform", 425, -2, 10, 4));
-        Hide(Block("Platform B", "BackPlatform", 435, -2, 10, 4));
+        Hide(Block("Platform A", "BackPlatform", 425, -5, 10, 10));
+        Hide(Block("Platform B", "BackPlatform", 435, -5, 10, 10));
         Block("Death Zone", "Untagged", 455, -30, 70, 20).AddComponent<DeathZone>();
         Block("Floor 3", "Background", 450, -5, 20, 10);
-        PlatformMove platform = Add<PlatformMove>(Block("Moving Platform", "BackPlatform", 468, -2, 12, 4), PE_Grav.none);
-        platform.left = new Vector3(468, -2, 0);
-        platform.right = new Vector3(482, -2, 0);
+        PlatformMove platform = Add<PlatformMove>(Block("Moving Platform", "BackPlatform", 468, -5, 12, 10), PE_Grav.none);
+        platform.left = new Vector3(468, -5, 0);
+        platform.right = new Vector3(482, -5, 0);
         Block("Floor 4", "Background", 500, -5, 20, 10);
         Add<finalItem>(Block("Final Item", "Item", 500, 3, 6, 6), PE_Grav.constant);
 
