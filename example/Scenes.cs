@@ -65,7 +65,7 @@ public static class Scenes
         // Camera level 1: x from 0 to 210.
         Block("Floor", "Background", 100, -5, 220, 10);
         Block("Wall", "Background", -5, 50, 10, 100);
-        Add<CoinManager>(Block("Coin", "Item", 30, 30, 4, 4), PE_Grav.constant);
+        Add<CoinManager>(Block("Coin", "Item", 122, 30, 4, 4), PE_Grav.constant);
         Add<GemManager>(Block("Gem", "Item", 45, 3, 6, 6), PE_Grav.constant);
         Block("Vine", "Climb", 70, 45, 4, 60);
         Add<StoneStrike>(Block("Stone", "Strike", 100, 4, 8, 8), PE_Grav.none);

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -22,13 +21,20 @@ static class Game
     // Runs the frames and gives the highest that the object reached.
     public static float Peak(string name, int frames, params string[] keys)
     {
-        float peak = Position(name).y;
+        return Span(name, frames, p => p.y, keys).Item2;
+    }
+
+    // Runs the frames and gives the least and the most that one coordinate of the object reached.
+    public static (float, float) Span(string name, int frames, System.Func<Vector3, float> coordinate, params string[] keys)
+    {
+        float least = coordinate(Position(name)), most = least;
         for (int i = 0; i < frames; i++)
         {
             Host.Frame(keys);
-            peak = System.Math.Max(peak, Position(name).y);
+            least = System.Math.Min(least, coordinate(Position(name)));
+            most = System.Math.Max(most, coordinate(Position(name)));
         }
-        return peak;
+        return (least, most);
     }
 
     // Runs frames until the condition holds, 300 at most.

@@ -9,7 +9,8 @@ public class LevelTests
     public void CoinLandsAndMakesScroogeBlinkAndHarmlessToSquidsForItsFrames()
     {
         Game.Level();
-        Assert.Equal(new Vector3(30, 2, 0), Game.Position("Coin"));
+        Assert.Equal(new Vector3(122, 2, 0), Game.Position("Coin"));
+        Game.Put("Scrooge", 116, 5);
         Game.RunUntil(() => Game.Find("Coin") == null, "d");
         Assert.Equal(50, Scrooge.coinInv);
         Game.Run(2);
@@ -24,6 +25,7 @@ public class LevelTests
     public void SquidHarmsOnceTheCoinBlinkIsOver()
     {
         Game.Level();
+        Game.Put("Scrooge", 116, 5);
         Game.RunUntil(() => Game.Find("Coin") == null, "d");
         Game.Run(51);
         Assert.True(Game.Find("Scrooge").renderer.enabled);
@@ -112,13 +114,7 @@ public class LevelTests
     public void MovingPlatformTurnsAtEachBoundAndCarriesScrooge()
     {
         Game.Level();
-        float least = 1000, most = 0;
-        for (int i = 0; i < 100; i++)
-        {
-            Game.Run(1);
-            least = System.Math.Min(least, Game.Position("Moving Platform").x);
-            most = System.Math.Max(most, Game.Position("Moving Platform").x);
-        }
+        (float least, float most) = Game.Span("Moving Platform", 100, p => p.x);
         Assert.InRange(least, 466, 468);
         Assert.InRange(most, 482, 484);
         Game.Put("Scrooge", Game.Position("Moving Platform").x, 5);
@@ -134,13 +130,7 @@ public class LevelTests
     public void SquidTurnsAtEachBound()
     {
         Game.Level();
-        float least = 1000, most = 0;
-        for (int i = 0; i < 200; i++)
-        {
-            Game.Run(1);
-            least = System.Math.Min(least, Game.Position("Squid").y);
-            most = System.Math.Max(most, Game.Position("Squid").y);
-        }
+        (float least, float most) = Game.Span("Squid", 200, p => p.y);
         Assert.InRange(least, 6.5f, 8);
         Assert.InRange(most, 40, 41.5f);
     }
