@@ -98,11 +98,12 @@ namespace UnityEngine
         static void Triggers()
         {
             List<Collider> colliders = Colliders().ToList();
-            HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
+            List<(Collider, Collider)> pairs = new List<(Collider, Collider)>(); // in the order the objects were made
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
-                    if (Touch(colliders[i].transform, colliders[j].transform)) now.Add((colliders[i], colliders[j]));
-            foreach ((Collider a, Collider b) in now.ToList())
+                    if (Touch(colliders[i].transform, colliders[j].transform)) pairs.Add((colliders[i], colliders[j]));
+            HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>(pairs);
+            foreach ((Collider a, Collider b) in pairs)
             {
                 string message = touching.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter";
                 SendAll(a.gameObject, message, b);
@@ -122,19 +123,24 @@ namespace UnityEngine
         {
             GameObject main = GameObject.Find("Main Camera");
             if (main == null) return;
+            Camera cam = main.GetComponent<Camera>();
             foreach (GameObject o in objects.ToList())
             {
                 Renderer r = o.renderer;
                 if (r == null) continue;
                 bool was = r.inView;
-                r.inView = InView(o);
+                r.inView = InView(o, cam);
                 if (was && !r.inView && r.enabled) SendAll(o, "OnBecameInvisible", null);
             }
         }
 
         public static bool InView(GameObject o)
         {
-            Camera cam = GameObject.Find("Main Camera").GetComponent<Camera>();
+            return InView(o, GameObject.Find("Main Camera").GetComponent<Camera>());
+        }
+
+        static bool InView(GameObject o, Camera cam)
+        {
             Vector3 p = o.transform.position, s = o.transform.lossyScale, c = cam.transform.position;
             return Math.Abs(p.x - c.x) <= cam.orthographicSize * cam.aspect + s.x / 2
                 && Math.Abs(p.y - c.y) <= cam.orthographicSize + s.y / 2;
