@@ -22,6 +22,10 @@ public class ChestManager : MonoBehaviour {
 	}
 	
 	public void pogo(){
+		if (!collider.enabled) {//already opened, and removed at the end of the frame
+			return;
+		}
+		collider.enabled = false;
 		GameObject bouncedChest = Instantiate(itemDrop) as GameObject;
 		bouncedChest.transform.position = transform.position;
 		PH_Obj phObj = bouncedChest.GetComponent<PH_Obj>();

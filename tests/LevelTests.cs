@@ -85,6 +85,7 @@ public class LevelTests
         Game.Level();
         Game.Put("Scrooge", 400, 5);
         Game.Run(10, "d");
+        Assert.Null(Game.Find("Platform Key"));
         foreach (string name in new[] { "Platform A", "Platform B" })
         {
             Assert.True(Game.Find(name).renderer.enabled);

@@ -89,7 +89,7 @@ public class ScroogeTests
         Game.Run(1);
         Game.Run(30, "x", "s");
         Assert.Null(Game.Find("Chest"));
-        Assert.NotNull(Game.Find("Chest Gem"));
+        Assert.Single(Host.objects, o => o.name == "Chest Gem");
     }
 
     [Fact]
@@ -188,6 +188,7 @@ public class ScroogeTests
         Game.RunUntil(() => Scrooge.health == 2, "d");
         Game.Run(1);
         Assert.Equal(314, Game.Position("Scrooge").x, 0.01);
+        Assert.False(Game.Find("Scrooge").renderer.enabled);
         Game.Put("Scrooge", 334, 5);
         Game.Run(5);
         Assert.Equal(2, Scrooge.health);

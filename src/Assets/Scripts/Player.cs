@@ -334,7 +334,7 @@ public class Player : MonoBehaviour
         {
             coinInv--;
         }
-        else if (coinInv == 0)
+        else if (coinInv == 0 && inv == 0)
         {
             renderer.enabled = true;
         }

@@ -18,7 +18,7 @@ public class paltKeyManager : MonoBehaviour {
 			GameObject a = GameObject.Find(platA);
 			GameObject b = GameObject.Find(platB);
 			a.renderer.enabled = true; a.collider.enabled = true; b.renderer.enabled = true; b.collider.enabled = true;
-			Destroy(this);
+			Destroy(this.gameObject);
 		} else if (coll.gameObject.tag == "Background"){
 			PH_Obj pH = GetComponent<PH_Obj>();
 			pH.pos1.y = coll.transform.position.y + (coll.transform.lossyScale.y + transform.lossyScale.y) / 2;
