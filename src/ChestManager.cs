@@ -14,9 +14,9 @@ public class ChestManager : MonoBehaviour {
 	}
 	// Pops the dropped item out and removes the chest
 	public void Swing(){
-		GameObject bouncedChest = Instantiate(itemDrop) as GameObject;
-		bouncedChest.transform.position = transform.position;
-		PH_Obj phObj = bouncedChest.GetComponent<PH_Obj>();
+		GameObject droppedItem = Instantiate(itemDrop) as GameObject;
+		droppedItem.transform.position = transform.position;
+		PH_Obj phObj = droppedItem.GetComponent<PH_Obj>();
 		phObj.vel.y = 60;
 		Destroy(this.gameObject);
 	}
@@ -26,9 +26,9 @@ public class ChestManager : MonoBehaviour {
 			return;
 		}
 		collider.enabled = false;
-		GameObject bouncedChest = Instantiate(itemDrop) as GameObject;
-		bouncedChest.transform.position = transform.position;
-		PH_Obj phObj = bouncedChest.GetComponent<PH_Obj>();
+		GameObject droppedItem = Instantiate(itemDrop) as GameObject;
+		droppedItem.transform.position = transform.position;
+		PH_Obj phObj = droppedItem.GetComponent<PH_Obj>();
 		phObj.vel.y = 60;
 		Destroy(this.gameObject);
 	}

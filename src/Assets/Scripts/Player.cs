@@ -538,8 +538,8 @@ public class Player : MonoBehaviour
         }
         lives--;
         health = 3;
-        CameraMove level = GameObject.Find("Main Camera").GetComponent<CameraMove>();//set to the right level realistically
-        level.level = spawnLevel;
+        CameraMove camera = GameObject.Find("Main Camera").GetComponent<CameraMove>();//set to the right level realistically
+        camera.level = spawnLevel;
         GameObject stopwatch = GameObject.Find("Time");//timer thilng
         TimeScript stop = stopwatch.GetComponent<TimeScript>();//timer
         stop.time = stop.maxtime;//reset it

@@ -30,8 +30,8 @@ public class TimeScript : MonoBehaviour {
         timer.text += time;
         if(time < 0)//or if not, reset everything
         {
-            Player s_phys = GameObject.Find("Scrooge").GetComponent<Player>();
-            s_phys.Respawn();//basically restart.
+            Player player = GameObject.Find("Scrooge").GetComponent<Player>();
+            player.Respawn();//basically restart.
             time = maxtime;
         }
     }

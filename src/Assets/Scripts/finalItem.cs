@@ -23,12 +23,12 @@ public class finalItem : MonoBehaviour {
         //grounded simulation functions
         else if (coll.gameObject.tag == "Background")
         {//just plop it right back where it should go and zero velocity
-            PH_Obj s_colls = GetComponent<PH_Obj>();
-            s_colls.pos1.y = coll.transform.position.y + ((coll.transform.lossyScale.y + transform.lossyScale.y) / 2);
+            PH_Obj s_phys = GetComponent<PH_Obj>();
+            s_phys.pos1.y = coll.transform.position.y + ((coll.transform.lossyScale.y + transform.lossyScale.y) / 2);
             Vector3 temp = transform.position;
-            temp.y = s_colls.pos1.y;
+            temp.y = s_phys.pos1.y;
             transform.position = temp;
-            s_colls.vel.y = 0;
+            s_phys.vel.y = 0;
         }
     }
     //general movement fix
