@@ -51,11 +51,11 @@ public class StoneStrike : MonoBehaviour {
         invis--;//cool
     }
     //When called manually by striking it with the player, swing "like a baseball"
-    public void Swing(GameObject gam)
+    public void Swing(GameObject player)
     {
         PH_Obj s_phys = GetComponent<PH_Obj>();
         s_phys.vel.x = 50;//set the velocity
-        if (transform.position.x - gam.transform.position.x < 0)//based on the player, generate the "side"
+        if (transform.position.x - player.transform.position.x < 0)//based on the player, generate the "side"
         {
             s_phys.vel.x *= -1;
         }

@@ -16,9 +16,9 @@ public class controllerManager : MonoBehaviour {
     {
         if(coll.gameObject.tag == "PlayerCont")
         {
-            GameObject temp2 = GameObject.Find("UndergroundWall");//underground wall removal/door opening
-            Object.Destroy(temp2);
-            temp2.collider.enabled = false;
+            GameObject undergroundWall = GameObject.Find("UndergroundWall");//underground wall removal/door opening
+            Object.Destroy(undergroundWall);
+            undergroundWall.collider.enabled = false;
             print("Key get!");
             Object.Destroy(gameObject);//remove the key
         }
