@@ -23,7 +23,6 @@ public class PH_Obj : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider coll){
 		Player player = GetComponent<Player>();
-		float _Y;
 		if (coll.gameObject.tag == "SkySprite") {
 			return;
 		}
@@ -103,16 +102,14 @@ public class PH_Obj : MonoBehaviour {
 				{
 				if(gameObject.tag == "PlayerCont" && player.jump == false) 
 				{
-						_Y = (coll.transform.lossyScale.y + transform.lossyScale.y ) / 2 + coll.transform.position.y;
-						pos1.y = _Y;
+						pos1.y = (coll.transform.lossyScale.y + transform.lossyScale.y ) / 2 + coll.transform.position.y;
 						
 						vel.y=0;
 				}
 	
 			}else if(originalTop < coll.transform.position.y)
 			{
-				_Y = coll.transform.position.y - (coll.transform.lossyScale.y + transform.lossyScale.y) / 2 - 0.0001f;
-						pos1.y = _Y;
+				pos1.y = coll.transform.position.y - (coll.transform.lossyScale.y + transform.lossyScale.y) / 2 - 0.0001f;
 						vel.y = 0;
 						acc.y = 0;
 			}
@@ -240,8 +237,7 @@ public class PH_Obj : MonoBehaviour {
 	}
 	
 	void OnDestroy(){
-		PH_Obj phObj = GetComponent<PH_Obj>();
-		PH_Engine.phos.Remove(phObj);
+		PH_Engine.phos.Remove(this);
 		Destroy(this.gameObject);
 	}
 }
